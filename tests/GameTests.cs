@@ -41,9 +41,9 @@ namespace RBG_Game.Tests
 
         static string[] Lines(string output) => output.Split(Environment.NewLine);
 
-        /// <summary>Name, class 1 and the Enter after it, then the 20 attacks of the tutorial.</summary>
-        static readonly string[] ThroughTutorial =
-            new[] { "Ada", "1", "" }.Concat(Enumerable.Repeat("", 20)).ToArray();
+        /// <summary>Name, class and the Enter after it, then the 20 attacks of the tutorial.</summary>
+        static IEnumerable<string> ThroughTutorial(string classNumber = "1") =>
+            new[] { "Ada", classNumber, "" }.Concat(Enumerable.Repeat("", 20));
 
         [Theory]
         [InlineData("1", "Swordsman", "'Starter Sword'", 100)]
@@ -72,7 +72,7 @@ namespace RBG_Game.Tests
         [Fact]
         public void TutorialFight_TwentyRoundsOfFiveAgainstTwo()
         {
-            string[] lines = Lines(Play(new[] { "Ada", "4", "" }.Concat(Enumerable.Repeat("", 20)).ToArray()));
+            string[] lines = Lines(Play(ThroughTutorial("4").ToArray()));
 
             Assert.Equal(20, lines.Count(l => l == "Press enter to attack!"));
             Assert.Contains("Health = 5", lines);
@@ -84,7 +84,7 @@ namespace RBG_Game.Tests
         [Fact]
         public void StatsPrompt_ShowsTutorialRewardsAndFullHealth()
         {
-            string[] lines = Lines(Play(ThroughTutorial.Concat(new[] { "", "0" }).ToArray()));
+            string[] lines = Lines(Play(ThroughTutorial().Concat(new[] { "", "0" }).ToArray()));
 
             Assert.Contains("Big Man: It looks like you ended the fight with 60 health", lines);
             Assert.Contains("Player Level: 1", lines);
@@ -148,7 +148,7 @@ namespace RBG_Game.Tests
             // One potion bought at the tutorial's shop prompt joins the five given. Six potions and
             // one more try, then plain attacks: 14 rounds of 15 take the boss from 200 to -10, and
             // the final Enter closes the game.
-            string[] input = ThroughTutorial.Concat(new[] { "i", "1", "1", "", "", "" })
+            string[] input = ThroughTutorial().Concat(new[] { "i", "1", "1", "", "", "" })
                 .Concat(Enumerable.Repeat("1", 7)).Concat(Enumerable.Repeat("", 8)).ToArray();
             string[] lines = Lines(Play(input));
 
@@ -165,7 +165,7 @@ namespace RBG_Game.Tests
         public void BossFight_PlainAttacksFromFullHealthDieInTheEighthRound()
         {
             // Enter at the shop and stats prompts and before the boss, then seven plain attacks.
-            string[] lines = Lines(Play(ThroughTutorial.Concat(Enumerable.Repeat("", 10)).ToArray()));
+            string[] lines = Lines(Play(ThroughTutorial().Concat(Enumerable.Repeat("", 10)).ToArray()));
 
             Assert.Equal(7, lines.Count(l => l == "Boss: I have more health! Do your worst!"));
             Assert.Contains("Health = 200", lines);
