@@ -80,7 +80,7 @@ namespace RBG_Game
                     {
                         Console.WriteLine("You can not enter a negative amount!");
                     }
-                    else if (shopPoints < Amount * 100)
+                    else if (shopPoints < (long)Amount * 100)
                     {
                         Console.WriteLine("You do not have enough funds to purchase this!");
                     }

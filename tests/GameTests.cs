@@ -114,6 +114,7 @@ namespace RBG_Game.Tests
                 (new[] { "one" }, "Invalid Input."),
                 (new[] { "1", "0", "" }, "You can not enter a negative amount!"),
                 (new[] { "1", "4", "" }, "You do not have enough funds to purchase this!"),
+                (new[] { "1", "21474837", "" }, "You do not have enough funds to purchase this!"),
                 (new[] { "2", "" }, "That is not an option!"),
             };
             foreach (var (input, message) in refusals)
